@@ -172,6 +172,8 @@ public class GameTests : IDisposable {
 		saveLoad.Load();
 		Assert.Equal(9, saveLoad.highScore);
 
+		// Yes must read the game-over count from the file, not from memory.
+		saveLoad.gameOverCount = 0;
 		Do("ended 640 480", "ended 520 300");
 		Assert.False(Shown("ConfirmResetScore"));
 		saveLoad.Load();
