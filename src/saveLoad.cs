@@ -7,9 +7,9 @@ public static class saveLoad
 	public static int highScore;
 	public static int gameOverCount;
 
-	public static void Save (int newHighSCore, int newGameOverCount)
+	public static void Save (int newHighScore, int newGameOverCount)
 	{
-		highScore = newHighSCore;
+		highScore = newHighScore;
 		FileStream file = File.Create (Application.persistentDataPath   + "/usrDat.pmn");
 		BinaryWriter writer = new BinaryWriter (file);
 		
