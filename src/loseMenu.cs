@@ -122,7 +122,6 @@ public class loseMenu : MonoBehaviour {
 		
 		this.renderer.material.color = alpha;
 		FBShareLabel.renderer.material.color = alpha;
-		FBShareLabel.renderer.material.color = alpha;
 		FBShareLogo.renderer.material.color = alpha;
 		LoseMenuLabel.renderer.material.color = alpha;
 		HighScoreLabel.renderer.material.color = alpha;
@@ -140,7 +139,6 @@ public class loseMenu : MonoBehaviour {
 			alpha.a += transVariation;
 			
 			this.renderer.material.color = alpha;
-			FBShareLabel.renderer.material.color = alpha;
 			FBShareLabel.renderer.material.color = alpha;
 			FBShareLogo.renderer.material.color = alpha;
 			LoseMenuLabel.renderer.material.color = alpha;
