@@ -69,7 +69,7 @@ public class pauseMenu : MonoBehaviour {
 		// The saved score is reloaded on every open, so the label shows the latest stored high
 		// score.
 		saveLoad.Load ();
-		highScoreNumber.guiText.text = (saveLoad.highScore).ToString ();
+		highScoreNumber.guiText.text = saveLoad.highScore.ToString ();
 		
 		PauseMenuLabel.renderer.enabled = true;
 		HighScoreLabel.renderer.enabled = true;
